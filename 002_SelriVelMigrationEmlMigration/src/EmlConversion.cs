@@ -137,7 +137,7 @@ namespace SelriVel.Migration.EmlMigration
 			bool m_bReturnValue = false;
 			try
 			{
-				m_bReturnValue = m_objManipulatePst.AddMailToPST( p_strEmlFile,MainpulatePST.MailExtension.EMLFile,p_strPSTPath );
+				m_bReturnValue = m_objManipulatePst.AddMailToPST( p_strEmlFile,MainpulatePST.MailExtension.EML,p_strPSTPath );
 			}
 			catch ( Exception p_exAddMail )
 			{
@@ -157,7 +157,7 @@ namespace SelriVel.Migration.EmlMigration
 			{
 				// The result of AddMailToPST is discarded here, so callers cannot tell whether an
 				// MSG file was added.
-				m_objManipulatePst.AddMailToPST( p_strMSGFile, MainpulatePST.MailExtension.MSGFile,p_strPSTPath );
+				m_objManipulatePst.AddMailToPST( p_strMSGFile, MainpulatePST.MailExtension.MSG,p_strPSTPath );
 			}
 			catch (Exception p_exAddMail)
 			{

@@ -5,6 +5,7 @@ using System.IO;
 using Microsoft.Win32;
 using System.Threading;
 using DSOFramer;
+using SelriVel.UI.MailPreview.Attachments;
 
 
 namespace SelriVel.UI.MailPreview.Forms
@@ -79,7 +80,9 @@ namespace SelriVel.UI.MailPreview.Forms
                 try
                 {
                     // The progress dialog runs on its own thread so that its modal loop does not
-                    // block this form's load.
+                    // block this form's load. The flag is cleared before that thread starts, so the
+                    // finally below, which sets it, always runs last.
+                    MailControl.Message.obj_isCopyDone = false;
                     Thread readThread = new Thread(new ThreadStart(showProcess));
                     readThread.Start();
 
@@ -348,8 +351,8 @@ namespace SelriVel.UI.MailPreview.Forms
             }
             finally
             {
-                // The flag is set here whether the load succeeded or failed; showProcess clears it
-                // when it starts.
+                // The flag is set here whether the load succeeded or failed; the wait dialog closes
+                // once it is set.
                 MailControl.Message.obj_isCopyDone = true;
             }
             
@@ -357,17 +360,13 @@ namespace SelriVel.UI.MailPreview.Forms
 
 
         /// <summary>
-        /// Runs on the thread started at load. It clears the copy flag and shows the processing
-        /// dialog modally on that thread.
+        /// Runs on the thread started at load. It shows the processing dialog modally on that
+        /// thread.
         /// </summary>
         internal void showProcess()
         {
             try
             {
-                // The flag is cleared on the worker thread while the load's finally sets it on the
-                // UI thread, so the final value depends on which runs last.
-                MailControl.Message.obj_isCopyDone = false;
-                
                 Processing p = new Processing();
                 p.ShowDialog();
             }
@@ -740,8 +739,7 @@ namespace SelriVel.UI.MailPreview.Forms
 
         /// <summary>
         /// Turns the browser's built-in "navigation cancelled" and DNS error pages into the
-        /// no-preview image. This takes effect only when this handler is attached to the browser's
-        /// Navigating event.
+        /// no-preview image.
         /// </summary>
         private void webBrowser_AttachmentPreview_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
