@@ -239,7 +239,7 @@ namespace SelriVel.Migration.EmlToPstConverter
 
             try
             {
-                m_objMailConversion = new EmlConversion();
+                m_objMailConversion = new EmlConversion(m_strRootFolder);
              
                 
                 isSuccessed = m_objMailConversion.IntializePST(p_pstPATH, p_IsUnicode, p_displayName, p_password, p_encryption, p_RootName);
@@ -276,7 +276,7 @@ namespace SelriVel.Migration.EmlToPstConverter
 
             try
             {
-                m_objMailConversion = new EmlConversion();
+                m_objMailConversion = new EmlConversion(m_strRootFolder);
 
                 // On failure nothing is exported and false is returned.
                 isSuccessed = m_objMailConversion.InitializeDefaultPST(p_password);

@@ -13,7 +13,7 @@ namespace SelriVel.Migration.EmlToPstConverter
     {
         #region PRIVATE_VARIABLE
 
-        SummaryDialog f_objSummary;
+        SaveDialog f_objSummary;
         SaveDialog f_objSaveDialog;
         usrcntrl_SelectFiles objSelectFiles;
         SavingUserCntrl m_objSavingUsrCntrl;
@@ -195,6 +195,30 @@ namespace SelriVel.Migration.EmlToPstConverter
             catch (Exception ex)
             {
                 SelriVel.Migration.EmlToPstConverter.Common.ExceptionLogger.LogError("FormMain", "btn_Open_Click", ex);
+            }
+        }
+
+        /// <summary>
+        /// Opens the save dialog for the ticked mails; with none ticked, only an alert is shown.
+        /// </summary>
+        private void btn_Save_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (objSelectFiles.f_MigrateCount == 0)
+                {
+                    Util.ShowAlert(MessageClass.COMPANY, MessageClass.APPTITLE, "Select EML files to save.", Choice.OK, IconType.INFORMATION);
+                    return;
+                }
+                f_objSaveDialog = new SaveDialog();
+                f_objSaveDialog.OnStart += new SaveDialog.StartClick(f_objSaveDialog_OnStart);
+                f_objSaveDialog.OnCancel += new SaveDialog.CancelClick(f_objSummary_OnCancel);
+                f_objSaveDialog.FormClosing += new FormClosingEventHandler(f_objSaveDialog_FormClosing);
+                f_objSummary_OnPrevious();
+            }
+            catch (Exception ex)
+            {
+                SelriVel.Migration.EmlToPstConverter.Common.ExceptionLogger.LogError("FormMain", "btn_Save_Click", ex);
             }
         }
 

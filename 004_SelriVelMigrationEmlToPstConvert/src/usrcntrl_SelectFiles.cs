@@ -141,7 +141,7 @@ namespace SelriVel.Migration.EmlToPstConverter
                 objchildNode.Name = p_NodeName;
                 objchildNode.Text = NodeName;
                 objchildNode.Tag = p_Tag;
-                // Parent path example: "C:\mail\inbox" gives "C:\mail".
+                // Parent path example: "mail/inbox" gives "mail".
                 Tag = getTag(p_Tag);
                 if (Tag.Equals(p_objParent.Tag))
                 {
@@ -212,8 +212,9 @@ namespace SelriVel.Migration.EmlToPstConverter
         }
         
         /// <summary>
-        /// Returns everything before the last backslash. With no backslash, LastIndexOf gives -1
-        /// and Substring throws; the error is logged and the input comes back unchanged.
+        /// Returns everything before the last path separator of the platform. With none,
+        /// LastIndexOf gives -1 and Substring throws; the error is logged and the input comes back
+        /// unchanged.
         /// </summary>
         public string getTag(string p_strName)
         {
@@ -221,7 +222,7 @@ namespace SelriVel.Migration.EmlToPstConverter
             try
             {
                 strNewTag = p_strName;
-                int index = (strNewTag).LastIndexOf('\\');
+                int index = (strNewTag).LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                 strNewTag = (strNewTag).Substring(0, index);
             }
             catch (Exception ex)
@@ -277,6 +278,27 @@ namespace SelriVel.Migration.EmlToPstConverter
         #endregion
         
         #region Private Methods
+
+        /// <summary>
+        /// Shows the table in a new paging control in pnlPagingControl, its grid joined to the
+        /// click and binding handlers.
+        /// </summary>
+        private void loadPagingControl(DataTable p_dtTable)
+        {
+            try
+            {
+                m_objPagingCntrl = new PagingControl(p_dtTable);
+                m_objPagingCntrl.DataGrid.CellClick += new DataGridViewCellEventHandler(DataGrid_CellClick);
+                m_objPagingCntrl.DataGrid.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(DataGrid_DataBindingComplete);
+                m_objPagingCntrl.Dock = DockStyle.Fill;
+                pnlPagingControl.Controls.Clear();
+                pnlPagingControl.Controls.Add(m_objPagingCntrl);
+            }
+            catch (Exception ex)
+            {
+                ExceptionLogger.LogError("usrcntrl_SelectFiles", "loadPagingControl", ex);
+            }
+        }
 
         //<summary>
         //will select/deselect child nodes

@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace PrinoVex
+{
+    /// <summary>
+    /// Shows a table in a grid a page at a time, with buttons for the previous and next page.
+    /// </summary>
+    public class PagingControl : UserControl
+    {
+        public const int PAGE_SIZE = 50;
+
+        private DataTable m_dtTable;
+        private int m_intPage;
+        private Button btnPrevious = new Button { Text = "< Previous", Dock = DockStyle.Left, AutoSize = true };
+        private Button btnNext = new Button { Text = "Next >", Dock = DockStyle.Right, AutoSize = true };
+        private Label lblPage = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
+
+        public DataGridView DataGrid { get; } = new DataGridView
+        {
+            Dock = DockStyle.Fill,
+            ReadOnly = true,
+            AllowUserToAddRows = false,
+            AllowUserToDeleteRows = false,
+            RowHeadersVisible = false,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+            BackgroundColor = System.Drawing.Color.White
+        };
+
+        public PagingControl(DataTable p_dtTable)
+        {
+            m_dtTable = p_dtTable;
+            Panel f_pnlPager = new Panel { Dock = DockStyle.Bottom, Height = 24 };
+            f_pnlPager.Controls.AddRange(new Control[] { lblPage, btnPrevious, btnNext });
+            Controls.Add(DataGrid);
+            Controls.Add(f_pnlPager);
+            btnPrevious.Click += delegate { showPage(m_intPage - 1); };
+            btnNext.Click += delegate { showPage(m_intPage + 1); };
+            showPage(0);
+        }
+
+        private void showPage(int p_intPage)
+        {
+            int f_intPages = Math.Max(1, (m_dtTable.Rows.Count + PAGE_SIZE - 1) / PAGE_SIZE);
+            m_intPage = Math.Max(0, Math.Min(p_intPage, f_intPages - 1));
+            DataTable f_dtPage = m_dtTable.Clone();
+            for (int i = m_intPage * PAGE_SIZE; i < Math.Min(m_dtTable.Rows.Count, (m_intPage + 1) * PAGE_SIZE); i++)
+            {
+                f_dtPage.ImportRow(m_dtTable.Rows[i]);
+            }
+            DataGrid.DataSource = f_dtPage;
+            lblPage.Text = "Page " + (m_intPage + 1) + " of " + f_intPages;
+            btnPrevious.Enabled = m_intPage > 0;
+            btnNext.Enabled = m_intPage < f_intPages - 1;
+        }
+    }
+}

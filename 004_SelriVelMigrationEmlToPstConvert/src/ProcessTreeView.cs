@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace SelriVel.Migration.EmlToPstConverter
+{
+    /// <summary>
+    /// Lists the folders of a chosen folder that hold files of one type, for the folder tree.
+    /// </summary>
+    class ProcessTreeView
+    {
+        /// <summary>
+        /// The first entry is the chosen folder; then each folder below it that holds such files,
+        /// and the folders between, each after its parent. The key is the folder's path from the
+        /// chosen folder's name down (mail, mail/inbox, ...), the value its full path. Empty when
+        /// no folder holds such a file.
+        /// </summary>
+        public Dictionary<string, string> getNodeList(string p_strFolder, string p_strFileType)
+        {
+            Dictionary<string, string> f_nodeList = new Dictionary<string, string>();
+            string f_strFolder = p_strFolder.TrimEnd(Path.DirectorySeparatorChar);
+            addFolder(f_nodeList, f_strFolder, Path.GetFileName(f_strFolder), "*" + p_strFileType);
+            return f_nodeList;
+        }
+
+        private static void addFolder(Dictionary<string, string> p_nodeList, string p_strPath, string p_strKey, string p_strPattern)
+        {
+            if (Directory.GetFiles(p_strPath, p_strPattern, SearchOption.AllDirectories).Length == 0)
+            {
+                return;
+            }
+            p_nodeList.Add(p_strKey, p_strPath);
+            foreach (string f_strSub in Directory.GetDirectories(p_strPath).OrderBy(d => d))
+            {
+                addFolder(p_nodeList, f_strSub, p_strKey + Path.DirectorySeparatorChar + Path.GetFileName(f_strSub), p_strPattern);
+            }
+        }
+    }
+}
