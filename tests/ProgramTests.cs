@@ -123,6 +123,62 @@ public class ProgramTests
         form.Close();
     }
 
+    /// <summary>Runs on a display of its own, where no window of this test host can take the
+    /// pointer.</summary>
+    [Fact]
+    public void SecondLaunchShowsTheAlertAndExits()
+    {
+        string display = ":" + (50 + Process.GetCurrentProcess().Id % 200);
+        Process xvfb = run("Xvfb", display + " -screen 0 1280x900x24", display), first = null, second = null;
+        try
+        {
+            string script = Path.Combine(Repo, "004_SelriVelMigrationEmlToPstConvert", "start.sh");
+            first = run(script, "", display);
+            Assert.NotNull(waitForWindow(display, first, Title + " - Demo Version"));
+            second = run(script, "", display);
+            string alert = waitForWindow(display, second, "^" + Title + "$");
+            Assert.NotNull(alert);
+            // A click on its OK button, at the middle of its bottom row.
+            string[] size = xdotool(display, "getwindowgeometry " + alert).Split('\n').Last().Split(':')[1].Trim().Split('x');
+            xdotool(display, "mousemove --window " + alert + " " + int.Parse(size[0]) / 2 + " " + (int.Parse(size[1]) - 22) + " click 1");
+            Assert.True(second.WaitForExit(20000));
+            Assert.Equal(0, second.ExitCode);
+        }
+        finally
+        {
+            foreach (Process p in new[] { first, second, xvfb })
+                if (p != null && !p.HasExited)
+                    p.Kill();
+        }
+    }
+
+    static Process run(string file, string args, string display, bool output = false)
+    {
+        var info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = output };
+        info.EnvironmentVariables["DISPLAY"] = display;
+        return Process.Start(info);
+    }
+
+    static string xdotool(string display, string args)
+    {
+        Process p = run("xdotool", args, display, true);
+        string output = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        return output.Trim();
+    }
+
+    /// <summary>The first visible window of that process whose name matches, or null.</summary>
+    static string waitForWindow(string display, Process process, string name)
+    {
+        for (DateTime end = DateTime.Now.AddSeconds(40); DateTime.Now < end; System.Threading.Thread.Sleep(500))
+        {
+            string id = xdotool(display, "search --onlyvisible --pid " + process.Id + " --name \"" + name + "\"").Split('\n')[0];
+            if (id.Length > 0)
+                return id;
+        }
+        return null;
+    }
+
     [Fact]
     public void OpenBrowseSelectAndSaveToANewPst()
     {
@@ -212,10 +268,8 @@ public class ProgramTests
         open(form, mail);
         node(form).Checked = true;
         Assert.Equal(51, files(form).f_MigrateCount);
-        // The save dialog's run (its demo alert is checked above) converts through this call.
-        FormMain.m_IsCancelClicked = false;
         string destination = Mails.NewFolder();
-        Assert.True(files(form).EmlConversion(Path.Combine(destination, "Converted.pst"), true, null, null, null, null));
+        Assert.Contains("Demo version will migrate only first 50 EML files.", save(form, destination));
         Assert.Equal(50, folder(Mails.Store(Path.Combine(destination, "Converted.pst")), "EML Import", "many").Elements("Mail").Count());
         form.Close();
     }
@@ -236,7 +290,6 @@ public class ProgramTests
         Assert.Contains(opened, l => l.EndsWith("Help.pdf"));
         Assert.Contains(opened, l => l.Contains("vendor-chat"));
         Assert.Contains(opened, l => l.Contains("order-now"));
-
         string[] about = null;
         drive(() => Ui.Call(form, "btn_aboutus_Click", null, EventArgs.Empty), f =>
         {
@@ -244,7 +297,6 @@ public class ProgramTests
             f.Close();
         });
         Assert.Equal(new[] { "SelriVel EML to PST Converter moves EML mail into Outlook PST files.", "Version 1.0", "www.vendor-site.example" }, about);
-
         // Where Outlook is found, Exit asks first: No keeps the window.
         const string outlook = @"Software\Microsoft\Windows\CurrentVersion\App Paths\OUTLOOK.EXE";
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(outlook))

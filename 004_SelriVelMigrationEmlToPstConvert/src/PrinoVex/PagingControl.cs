@@ -17,7 +17,7 @@ namespace PrinoVex
         private Button btnNext = new Button { Text = "Next >", Dock = DockStyle.Right, AutoSize = true };
         private Label lblPage = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
 
-        public DataGridView DataGrid { get; } = new DataGridView
+        public DataGridView DataGrid { get; } = new PageGrid
         {
             Dock = DockStyle.Fill,
             ReadOnly = true,
@@ -27,6 +27,19 @@ namespace PrinoVex
             SelectionMode = DataGridViewSelectionMode.FullRowSelect,
             BackgroundColor = System.Drawing.Color.White
         };
+
+        /// <summary>
+        /// The grid fills the control, so its size follows the dock and AutoSize is ignored; Mono
+        /// would otherwise grow a docked auto-sized grid past the panel and lay it out without end.
+        /// </summary>
+        private class PageGrid : DataGridView
+        {
+            public override bool AutoSize
+            {
+                get { return false; }
+                set { }
+            }
+        }
 
         public PagingControl(DataTable p_dtTable)
         {
