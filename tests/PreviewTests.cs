@@ -44,6 +44,8 @@ public class MailControlTests
         Form preview = null;
         Ui.WhileModal("AttachmentPreview", f => { preview = f; Ui.Pump(() => MailControl.Message.obj_isCopyDone && Application.OpenForms.Cast<Form>().All(o => o.GetType().Name != "Processing"), 10); f.Close(); },
             () => Ui.Call(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0])));
+        // The wait dialog has closed once the preview has loaded.
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), o => o.GetType().Name == "Processing");
         return preview;
     }
 
