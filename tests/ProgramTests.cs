@@ -28,10 +28,11 @@ public class ProgramTests
     static string status(FormMain form) => Ui.Get<ToolStripStatusLabel>(files(form), "Status").Text;
     static ToolStripButton button(FormMain form, string name) => Ui.Get<ToolStripButton>(form, name);
 
-    /// <summary>Runs action, answering each message box (Yes or OK) and recording its text;
-    /// other new forms go to onForm.</summary>
+    /// <summary>How drive answers a Yes/No message box.</summary>
     static DialogResult yesNo = DialogResult.Yes;
 
+    /// <summary>Runs action, answering each message box (yesNo, or OK) and recording its text;
+    /// other new forms go to onForm.</summary>
     static List<string> drive(Action action, Action<Form> onForm = null)
     {
         var alerts = new List<string>();
@@ -128,10 +129,11 @@ public class ProgramTests
     [Fact]
     public void SecondLaunchShowsTheAlertAndExits()
     {
-        string display = ":" + (50 + Process.GetCurrentProcess().Id % 200);
+        string display = ":" + (300 + Process.GetCurrentProcess().Id % 200);
         Process xvfb = run("Xvfb", display + " -screen 0 1280x900x24", display), first = null, second = null;
         try
         {
+            Ui.Pump(() => xdotool(display, "getdisplaygeometry").Length > 0, 10);
             string script = Path.Combine(Repo, "004_SelriVelMigrationEmlToPstConvert", "start.sh");
             first = run(script, "", display);
             Assert.NotNull(waitForWindow(display, first, Title + " - Demo Version"));

@@ -10,7 +10,6 @@ static class Ui
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
     public static T Get<T>(object o, string name) => (T)(o.GetType().GetField(name, All)?.GetValue(o) ?? o.GetType().GetProperty(name, All).GetValue(o));
-    public static void Set(object o, string name, object value) => o.GetType().GetField(name, All).SetValue(o, value);
     public static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, All).Invoke(o, args);
 
     /// <summary>Runs action; while it waits in a modal loop, answer(form) is called once for each
