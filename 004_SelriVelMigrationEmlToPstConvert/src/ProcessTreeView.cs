@@ -23,17 +23,27 @@ namespace SelriVel.Migration.EmlToPstConverter
             return f_nodeList;
         }
 
-        private static void addFolder(Dictionary<string, string> p_nodeList, string p_strPath, string p_strKey, string p_strPattern)
+        /// <summary>
+        /// Adds the folder, then its entries below, when it or a folder below holds such a file;
+        /// each folder is read once. Returns whether it was added.
+        /// </summary>
+        private static bool addFolder(Dictionary<string, string> p_nodeList, string p_strPath, string p_strKey, string p_strPattern)
         {
-            if (Directory.GetFiles(p_strPath, p_strPattern, SearchOption.AllDirectories).Length == 0)
-            {
-                return;
-            }
-            p_nodeList.Add(p_strKey, p_strPath);
+            Dictionary<string, string> f_below = new Dictionary<string, string>();
+            bool f_blnHasFiles = Directory.GetFiles(p_strPath, p_strPattern).Length > 0;
             foreach (string f_strSub in Directory.GetDirectories(p_strPath).OrderBy(d => d))
             {
-                addFolder(p_nodeList, f_strSub, p_strKey + Path.DirectorySeparatorChar + Path.GetFileName(f_strSub), p_strPattern);
+                f_blnHasFiles |= addFolder(f_below, f_strSub, p_strKey + Path.DirectorySeparatorChar + Path.GetFileName(f_strSub), p_strPattern);
             }
+            if (f_blnHasFiles)
+            {
+                p_nodeList.Add(p_strKey, p_strPath);
+                foreach (KeyValuePair<string, string> f_entry in f_below)
+                {
+                    p_nodeList.Add(f_entry.Key, f_entry.Value);
+                }
+            }
+            return f_blnHasFiles;
         }
     }
 }

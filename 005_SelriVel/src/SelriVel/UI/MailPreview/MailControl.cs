@@ -38,12 +38,9 @@ namespace SelriVel.UI.MailPreview
 
         public AttachmentUITheme AttachmentTheme { get; set; }
 
-        /// <summary>BelowMessageText lists the attachment names below the message text.</summary>
-        public PreviewAttachment ShowAttachmentPreview
-        {
-            get { return PreviewAttachment.BelowMessageText; }
-            set { pnlAttachments.Dock = DockStyle.Bottom; }
-        }
+        /// <summary>BelowMessageText, the one choice: the attachment names are listed below the
+        /// message text, where the designer docks their panel.</summary>
+        public PreviewAttachment ShowAttachmentPreview { get; set; }
 
         /// <summary>The control that the attachment preview shows a file in.</summary>
         public PreviewAttachmentInControl AttachmentPreviewIn { get; set; } = PreviewAttachmentInControl.WebBrowser;
