@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml.Linq;
+using log4net.Appender;
+using log4net.Config;
+using log4net.Core;
 using MsgKit;
 using SelriVel.Migration.EmlMigration;
 using SelriVel.Migration.EmlReader;
@@ -17,20 +21,29 @@ public class EmlConversionTests
     {
         string dir = Mails.NewFolder();
         string a = Mails.Plain(Path.Combine(dir, "a.eml"), "First");
-        string b = Mails.Plain(Path.Combine(dir, "b.eml"), "Second", "Wed, 04 Mar 2026 12:00:00 +0000");
+        string b = Mails.Rich(Path.Combine(dir, "b.eml"));
         string pst = Path.Combine(dir, "out.pst");
         string chain = "Inbox" + Path.DirectorySeparatorChar + "2026";
 
         var conversion = new EmlConversion();
         Assert.True(conversion.IntializePST(pst, true, null, null, null, null));
         Assert.True(conversion.ConvertEMLToPst(a, chain));
+        // The folders exist now: the next mail finds them by their path, and logs no error.
+        var log = new MemoryAppender();
+        BasicConfigurator.Configure(log);
         Assert.True(conversion.ConvertEMLToPst(b, chain));
+        Assert.DoesNotContain(log.GetEvents(), e => e.Level >= Level.Error);
         conversion.ClosePST();
 
         var mails = folder(folder(folder(Mails.Store(pst), "PrinoVex PST"), "Inbox"), "2026").Elements("Mail").ToList();
-        Assert.Equal(new[] { "First", "Second" }, mails.Select(m => (string)m.Attribute("subject")));
-        Assert.Equal(new DateTime(2026, 3, 4, 12, 0, 0, DateTimeKind.Utc), ((DateTime)mails[1].Attribute("sentOn")).ToUniversalTime());
+        Assert.Equal(new[] { "First", "Quarterly report" }, mails.Select(m => (string)m.Attribute("subject")));
+        Assert.Equal(new DateTime(2026, 3, 3, 8, 0, 0, DateTimeKind.Utc), ((DateTime)mails[1].Attribute("sentOn")).ToUniversalTime());
         Assert.All(mails, m => Assert.Equal((DateTime)m.Attribute("sentOn"), (DateTime)m.Attribute("receivedTime")));
+        // The HTML body and every attachment, with its name and content, are kept.
+        Assert.Contains("cid:logo1", (string)mails[1].Element("HtmlBody"));
+        XElement notes = mails[1].Elements("Attachment").Single(x => (string)x.Attribute("name") == "notes.txt");
+        Assert.Equal("some notes", Encoding.ASCII.GetString(Convert.FromBase64String(notes.Value)));
+        Assert.Equal(5, mails[1].Elements("Attachment").Count());
     }
 
     [Fact]
@@ -60,6 +73,7 @@ public class EmlConversionTests
             email.Recipients.AddTo("bob@example.com", "Bob");
             email.BodyText = "msg body";
             email.SentOn = new DateTime(2026, 1, 5, 9, 0, 0, DateTimeKind.Utc);
+            email.Attachments.Add(new MemoryStream(new byte[] { 1, 2, 3 }), "data.bin");
             email.Save(msg);
         }
         string pst = Path.Combine(dir, "out.pst");
@@ -71,6 +85,9 @@ public class EmlConversionTests
         var mail = folder(folder(Mails.Store(pst), "PrinoVex PST"), "Imported").Elements("Mail").Single();
         Assert.Equal("From an msg", (string)mail.Attribute("subject"));
         Assert.Contains("bob@example.com", (string)mail.Attribute("to"));
+        XElement attachment = mail.Elements("Attachment").Single();
+        Assert.Equal("data.bin", (string)attachment.Attribute("name"));
+        Assert.Equal(new byte[] { 1, 2, 3 }, Convert.FromBase64String(attachment.Value));
     }
 
     [Fact]
@@ -109,7 +126,7 @@ public class ProcessEmlTests
         Assert.Equal("\"Dee\" <dee@example.com>;", mail.CCs);
         Assert.Equal(2, mail.NumAttachments);
         Assert.Equal(new[] { "notes.txt", "report.pdf" }, mail.m_strarryAttachmentFilename);
-        Assert.Equal(new[] { "logo1", "evil1" }, mail.m_strarryRelatedContentIDs);
+        Assert.Equal(new[] { "logo1", "evil1", "abs1" }, mail.m_strarryRelatedContentIDs);
         Assert.Equal(new DateTime(2026, 3, 3, 8, 0, 0), mail.LocalDate.ToUniversalTime());
 
         Assert.False(reader.LoadEml(eml + ".missing"));
@@ -131,6 +148,9 @@ public class ProcessEmlTests
         // The part named ../x.png is skipped: nothing lands beside the temp folder, its link stays.
         Assert.False(File.Exists(Path.Combine(dir, "mail", "x.png")));
         Assert.Contains("cid:evil1", html);
+        // A rooted name lands inside the temp folder, never at its own place.
+        Assert.False(File.Exists(Path.Combine(dir, "mail", "escaped_abs.png")));
+        Assert.True(File.Exists(temp + Path.Combine(dir, "mail", "escaped_abs.png")));
 
         Assert.Equal(new[] { "notes.txt", "report.pdf" }, reader.getEmlAttachments());
         Assert.Contains("Subject: Quarterly report", reader.GetMime());

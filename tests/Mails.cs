@@ -1,10 +1,16 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 
 /// <summary>Test data: EML files written into a fresh temp folder, and a look into a store file.</summary>
 static class Mails
 {
+    /// <summary>Before any test: the profile's default store, under the local application data
+    /// folder, is this run's own and never the user's.</summary>
+    [ModuleInitializer]
+    internal static void OwnDefaultStore() => Environment.SetEnvironmentVariable("XDG_DATA_HOME", NewFolder());
+
     public static string NewFolder()
     {
         string dir = Path.Combine(Path.GetTempPath(), "emltests", Guid.NewGuid().ToString("N"));
@@ -20,7 +26,8 @@ static class Mails
         return path;
     }
 
-    /// <summary>Two To, one CC, two attachments and an inline image (plus one named ../x.png).</summary>
+    /// <summary>Two To, one CC, two attachments and an inline image (plus two whose names lead out
+    /// of a folder: ../x.png, and escaped_abs.png rooted beside the mail).</summary>
     public static string Rich(string path) => write(path,
         "From: Ann Sender <ann@example.com>\r\nTo: Bob <bob@example.com>, carl@example.com\r\nCc: Dee <dee@example.com>\r\n" +
         "Subject: Quarterly report\r\nDate: Tue, 03 Mar 2026 08:00:00 +0000\r\nMIME-Version: 1.0\r\n" +
@@ -29,6 +36,8 @@ static class Mails
         "--r\r\nContent-Type: text/html\r\n\r\n<p>See <img src=\"cid:logo1\"><img src=\"cid:evil1\"></p>\r\n" +
         "--r\r\nContent-Type: image/png; name=\"logo.png\"\r\nContent-ID: <logo1>\r\nContent-Transfer-Encoding: base64\r\n\r\niVBORw0KGgo=\r\n" +
         "--r\r\nContent-Type: image/png; name=\"../x.png\"\r\nContent-ID: <evil1>\r\nContent-Transfer-Encoding: base64\r\n\r\niVBORw0KGgo=\r\n" +
+        "--r\r\nContent-Type: image/png; name=\"" + Path.Combine(Path.GetDirectoryName(path), "escaped_abs.png") + "\"\r\nContent-ID: <abs1>\r\n" +
+        "Content-Transfer-Encoding: base64\r\n\r\niVBORw0KGgo=\r\n" +
         "--r--\r\n" +
         "--m\r\nContent-Type: text/plain; name=\"notes.txt\"\r\nContent-Disposition: attachment; filename=\"notes.txt\"\r\n\r\nsome notes\r\n" +
         "--m\r\nContent-Type: application/pdf; name=\"report.pdf\"\r\nContent-Disposition: attachment; filename=\"report.pdf\"\r\n" +
@@ -42,4 +51,11 @@ static class Mails
     }
 
     public static XElement Store(string pstPath) => XElement.Load(pstPath);
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Not in .NET Framework 4.8; the compiler finds it by this name.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
 }

@@ -264,15 +264,26 @@ public class ProgramTests
     public void DemoConvertsAtMostFiftyMails()
     {
         string mail = Path.Combine(Mails.NewFolder(), "many");
-        for (int i = 0; i < 51; i++)
+        for (int i = 0; i < 52; i++)
             Mails.Plain(Path.Combine(mail, i + ".eml"), "Mail " + i);
         FormMain form = start();
         open(form, mail);
         node(form).Checked = true;
+        Assert.Equal(52, files(form).f_MigrateCount);
+        // A tick taken off in the grid on page 1 is still off after Next and Previous.
+        files(form).treeView_emlpath.SelectedNode = node(form);
+        Ui.Call(grid(form), "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+        string unticked = (string)grid(form)["Subject", 0].Value;
+        var pager = Ui.Get<PrinoVex.PagingControl>(files(form), "m_objPagingCntrl");
+        Ui.Get<Button>(pager, "btnNext").PerformClick();
+        Ui.Get<Button>(pager, "btnPrevious").PerformClick();
+        Assert.Equal(false, grid(form)["Migrate", 0].Value);
         Assert.Equal(51, files(form).f_MigrateCount);
         string destination = Mails.NewFolder();
         Assert.Contains("Demo version will migrate only first 50 EML files.", save(form, destination));
-        Assert.Equal(50, folder(Mails.Store(Path.Combine(destination, "Converted.pst")), "EML Import", "many").Elements("Mail").Count());
+        string[] converted = subjects(folder(Mails.Store(Path.Combine(destination, "Converted.pst")), "EML Import", "many"));
+        Assert.Equal(50, converted.Length);
+        Assert.DoesNotContain(unticked, converted);
         form.Close();
     }
 

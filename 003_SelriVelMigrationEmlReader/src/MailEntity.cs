@@ -21,13 +21,44 @@ namespace SelriVel.Migration.EmlReader
             m_strarryRelatedFilenames;
         public DateTime dtLocalDate, dtEmailDate;
 
-        public string FolderPath => m_strFolderPath;
-        public string EmlPath => m_strEmlPath;
-        public string Tos => m_strTos;
-        public string CCs => m_strCCs;
-        public string Subject => m_strSubject;
-        public DateTime LocalDate => dtLocalDate;
-        public string FromAddress => m_strFromAddress;
-        public int NumAttachments => m_intNumAttachments;
+        public string FolderPath
+        {
+            get { return m_strFolderPath; }
+        }
+
+        public string EmlPath
+        {
+            get { return m_strEmlPath; }
+        }
+
+        public string Tos
+        {
+            get { return m_strTos; }
+        }
+
+        public string CCs
+        {
+            get { return m_strCCs; }
+        }
+
+        public string Subject
+        {
+            get { return m_strSubject; }
+        }
+
+        public DateTime LocalDate
+        {
+            get { return dtLocalDate; }
+        }
+
+        public string FromAddress
+        {
+            get { return m_strFromAddress; }
+        }
+
+        public int NumAttachments
+        {
+            get { return m_intNumAttachments; }
+        }
     }
 }

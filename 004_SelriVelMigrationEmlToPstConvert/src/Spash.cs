@@ -5,7 +5,7 @@ using SelriVel.Migration.EmlToPstConverter.Common;
 namespace SelriVel.Migration.EmlToPstConverter
 {
     /// <summary>
-    /// The splash window shown while the program starts; its art is a blank placeholder.
+    /// The splash window shown while the program starts: the program's title and "Loading...".
     /// </summary>
     public class Spash : Form
     {

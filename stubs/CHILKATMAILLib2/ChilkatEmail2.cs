@@ -93,10 +93,17 @@ namespace CHILKATMAILLib2
         public string GetRelatedContentLocation(int i) => m_related[i].ContentLocation?.ToString() ?? "";
         public string GetRelatedContentType(int i) => m_related[i].ContentType.MimeType;
 
-        /// <summary>Writes the related part, under its file name, into the folder.</summary>
+        /// <summary>Writes the related part, under its file name, into the folder, with a backslash
+        /// read as a separator, as its caller does: a rooted name lands below the folder too, and
+        /// a name that leads out of it is not written (0).</summary>
         public int SaveRelatedItem(int i, string folder)
         {
-            using (var stream = File.Create(Path.Combine(folder, GetRelatedFilename(i))))
+            string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string path = Path.GetFullPath(root + GetRelatedFilename(i).Replace('\\', Path.DirectorySeparatorChar).TrimStart(Path.DirectorySeparatorChar));
+            if (!path.StartsWith(root))
+                return 0;
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var stream = File.Create(path))
                 m_related[i].Content.DecodeTo(stream);
             return 1;
         }

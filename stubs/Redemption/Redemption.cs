@@ -36,13 +36,14 @@ namespace Redemption
 
         public void Logoff() { m_store = null; }
 
-        /// <summary>Finds a folder by a path "\\store\folder\...": an empty store name means the
-        /// logged-on store. Throws when there is no such folder.</summary>
+        /// <summary>Finds a folder by a path "\\store\folder\...", its names parted by a backslash or
+        /// the platform's separator: an empty store name means the logged-on store. Throws when
+        /// there is no such folder.</summary>
         public RDOFolder GetFolderFromPath(string path)
         {
             if (m_store == null || !path.StartsWith("\\\\"))
                 throw new ArgumentException("Invalid folder path " + path);
-            string[] parts = path.Substring(2).Split('\\');
+            string[] parts = path.Substring(2).Split('\\', Path.DirectorySeparatorChar);
             if (parts[0].Length != 0 && parts[0] != m_store.Name)
                 throw new ArgumentException("No store named " + parts[0]);
             RDOFolder folder = m_store.IPMRootFolder;
@@ -173,14 +174,15 @@ namespace Redemption
         public bool Sent { get => (bool?)m_element.Attribute("sent") ?? false; set => m_element.SetAttributeValue("sent", value); }
         public DateTime SentOn { get => date("sentOn"); set => m_element.SetAttributeValue("sentOn", value); }
         public DateTime ReceivedTime { get => date("receivedTime"); set => m_element.SetAttributeValue("receivedTime", value); }
-        public string Subject => (string)m_element.Attribute("subject");
 
         DateTime date(string name) => (DateTime?)m_element.Attribute(name) ?? default(DateTime);
 
-        /// <summary>Reads an EML (through MimeKit) or an MSG (through MsgReader) into the item.</summary>
+        /// <summary>Reads an EML (through MimeKit) or an MSG (through MsgReader) into the item: its
+        /// header fields, text and HTML bodies, and each attachment or inline part, as an
+        /// &lt;Attachment name contentId&gt; element holding the content in base64.</summary>
         public void Import(string path, rdoSaveAsType type)
         {
-            string subject, from, to, cc, body;
+            string subject, from, to, cc, body, html;
             DateTime? sent, received;
             if (type == rdoSaveAsType.olRFC822)
             {
@@ -189,9 +191,22 @@ namespace Redemption
                 from = m.From.ToString();
                 to = m.To.ToString();
                 cc = m.Cc.ToString();
-                body = m.TextBody ?? m.HtmlBody;
+                body = m.TextBody;
+                html = m.HtmlBody;
                 sent = m.Date == DateTimeOffset.MinValue ? (DateTime?)null : m.Date.LocalDateTime;
                 received = sent;
+                // Every part but the bodies: attachments, attached messages and inline images.
+                foreach (MimeKit.MimeEntity part in m.BodyParts)
+                {
+                    var content = new MemoryStream();
+                    if (part is MimeKit.MessagePart message)
+                        message.Message.WriteTo(content);
+                    else if (part.IsAttachment || !(part is MimeKit.TextPart))
+                        ((MimeKit.MimePart)part).Content.DecodeTo(content);
+                    else
+                        continue;
+                    addAttachment(part.ContentDisposition?.FileName ?? part.ContentType.Name, part.ContentId, content.ToArray());
+                }
             }
             else if (type == rdoSaveAsType.olMSG)
             {
@@ -201,9 +216,23 @@ namespace Redemption
                     from = m.Sender?.DisplayName + " <" + m.Sender?.Email + ">";
                     to = m.GetEmailRecipients(MsgReader.Outlook.RecipientType.To, false, false);
                     cc = m.GetEmailRecipients(MsgReader.Outlook.RecipientType.Cc, false, false);
-                    body = m.BodyText ?? m.BodyHtml;
+                    body = m.BodyText;
+                    html = m.BodyHtml;
                     sent = m.SentOn?.LocalDateTime;
                     received = m.ReceivedOn?.LocalDateTime ?? sent;
+                    foreach (object attachment in m.Attachments)
+                    {
+                        if (attachment is MsgReader.Outlook.Storage.Attachment file)
+                        {
+                            addAttachment(file.FileName, file.ContentId, file.Data);
+                        }
+                        else if (attachment is MsgReader.Outlook.Storage.Message message)
+                        {
+                            var content = new MemoryStream();
+                            message.Save(content);
+                            addAttachment(message.FileName, null, content.ToArray());
+                        }
+                    }
                 }
             }
             else
@@ -217,6 +246,15 @@ namespace Redemption
             m_element.SetAttributeValue("sentOn", sent);
             m_element.SetAttributeValue("receivedTime", received);
             m_element.SetElementValue("Body", body);
+            m_element.SetElementValue("HtmlBody", html);
+        }
+
+        void addAttachment(string name, string contentId, byte[] content)
+        {
+            var e = new XElement("Attachment", Convert.ToBase64String(content));
+            e.SetAttributeValue("name", name);
+            e.SetAttributeValue("contentId", contentId);
+            m_element.Add(e);
         }
 
         /// <summary>Writes the item into its folder in the store file.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
@@ -13,6 +14,7 @@ namespace PrinoVex
 
         private DataTable m_dtTable;
         private int m_intPage;
+        private Dictionary<int, DataTable> m_pages = new Dictionary<int, DataTable>();
         private Button btnPrevious = new Button { Text = "< Previous", Dock = DockStyle.Left, AutoSize = true };
         private Button btnNext = new Button { Text = "Next >", Dock = DockStyle.Right, AutoSize = true };
         private Label lblPage = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
@@ -57,10 +59,17 @@ namespace PrinoVex
         {
             int f_intPages = Math.Max(1, (m_dtTable.Rows.Count + PAGE_SIZE - 1) / PAGE_SIZE);
             m_intPage = Math.Max(0, Math.Min(p_intPage, f_intPages - 1));
-            DataTable f_dtPage = m_dtTable.Clone();
-            for (int i = m_intPage * PAGE_SIZE; i < Math.Min(m_dtTable.Rows.Count, (m_intPage + 1) * PAGE_SIZE); i++)
+            // Each page's rows are copied once and kept, so that what is written into the grid
+            // (a tick) is still there when the page comes back.
+            DataTable f_dtPage;
+            if (!m_pages.TryGetValue(m_intPage, out f_dtPage))
             {
-                f_dtPage.ImportRow(m_dtTable.Rows[i]);
+                f_dtPage = m_dtTable.Clone();
+                for (int i = m_intPage * PAGE_SIZE; i < Math.Min(m_dtTable.Rows.Count, (m_intPage + 1) * PAGE_SIZE); i++)
+                {
+                    f_dtPage.ImportRow(m_dtTable.Rows[i]);
+                }
+                m_pages[m_intPage] = f_dtPage;
             }
             DataGrid.DataSource = f_dtPage;
             lblPage.Text = "Page " + (m_intPage + 1) + " of " + f_intPages;
