@@ -196,15 +196,13 @@ namespace Redemption
                 sent = m.Date == DateTimeOffset.MinValue ? (DateTime?)null : m.Date.LocalDateTime;
                 received = sent;
                 // Every part but the bodies: attachments, attached messages and inline images.
-                foreach (MimeKit.MimeEntity part in m.BodyParts)
+                foreach (MimeKit.MimeEntity part in m.BodyParts.Where(p => p.IsAttachment || !(p is MimeKit.TextPart)))
                 {
                     var content = new MemoryStream();
                     if (part is MimeKit.MessagePart message)
                         message.Message.WriteTo(content);
-                    else if (part.IsAttachment || !(part is MimeKit.TextPart))
-                        ((MimeKit.MimePart)part).Content.DecodeTo(content);
                     else
-                        continue;
+                        ((MimeKit.MimePart)part).Content.DecodeTo(content);
                     addAttachment(part.ContentDisposition?.FileName ?? part.ContentType.Name, part.ContentId, content.ToArray());
                 }
             }
