@@ -79,7 +79,8 @@ public class EmlConversionTests
         string pst = Path.Combine(dir, "out.pst");
         var conversion = new EmlConversion();
         Assert.True(conversion.IntializePST(pst, true, null, null, null, null));
-        conversion.ConvertMSGToPst(msg, "Imported");
+        Assert.True(conversion.ConvertMSGToPst(msg, "Imported"));
+        Assert.False(conversion.ConvertMSGToPst(Path.Combine(dir, "missing.msg"), "Imported"));
         conversion.ClosePST();
 
         var mail = folder(folder(Mails.Store(pst), "PrinoVex PST"), "Imported").Elements("Mail").Single();
@@ -128,6 +129,14 @@ public class ProcessEmlTests
         Assert.Equal(new[] { "notes.txt", "report.pdf" }, mail.m_strarryAttachmentFilename);
         Assert.Equal(new[] { "logo1", "evil1", "abs1" }, mail.m_strarryRelatedContentIDs);
         Assert.Equal(new DateTime(2026, 3, 3, 8, 0, 0), mail.LocalDate.ToUniversalTime());
+        // A forwarded message and no file attachment: the message's name is kept.
+        string forward = Path.Combine(Path.GetDirectoryName(eml), "forward.eml");
+        File.WriteAllText(forward, "Subject: Fwd\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"m\"\r\n\r\n" +
+            "--m\r\nContent-Type: text/plain\r\n\r\nsee below\r\n--m\r\nContent-Type: message/rfc822\r\n" +
+            "Content-Disposition: attachment; filename=\"old.eml\"\r\n\r\nSubject: Old\r\n\r\nold body\r\n--m--\r\n");
+        Assert.True(reader.LoadEml(forward));
+        reader.ReadEMLProperty();
+        Assert.Equal(new[] { "old.eml" }, mail.m_strarryAttachedMessageFilename);
 
         Assert.False(reader.LoadEml(eml + ".missing"));
     }

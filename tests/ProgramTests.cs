@@ -212,6 +212,14 @@ public class ProgramTests
         node(form).Checked = true;
         Assert.Equal(3, files(form).f_MigrateCount);
         Assert.All(table(form).Rows.Cast<DataRow>(), r => Assert.True((bool)r["Migrate"]));
+        // Unticking a subfolder with the tree scrolled unticks the root, not the top visible node.
+        form.ClientSize = new System.Drawing.Size(form.ClientSize.Width, 100);
+        files(form).treeView_emlpath.TopNode = node(form, "inbox");
+        Assert.Same(node(form, "inbox"), files(form).treeView_emlpath.TopNode);
+        node(form, "inbox", "2019").Checked = false;
+        Assert.False(node(form).Checked);
+        Assert.True(node(form, "inbox").Checked);
+        node(form, "inbox", "2019").Checked = true;
         files(form).treeView_emlpath.SelectedNode = node(form);
         Ui.Call(grid(form), "OnCellClick", new DataGridViewCellEventArgs(0, 0));
         Assert.Equal(2, files(form).f_MigrateCount);

@@ -83,9 +83,10 @@ namespace SelriVel.Migration.ConvertToPst
             try
             {
                 m_objLogFile.Info("----------LOGON PST----------------");
-                // The store is opened with format 2 first, then 3, then 1 below; each fallback
-                // runs only when the previous attempt threw and left the store null.
-                m_objPstStore = (RDOPstStore)m_objSession.LogonPstStore(p_strPSTPath, 2, p_strDisplayName, p_password, p_encryption);
+                // The store is opened with the caller's format first, then 3, then 1 below; each
+                // fallback runs only when the previous attempt threw and left the store null.
+                m_objPstStore = null;
+                m_objPstStore = (RDOPstStore)m_objSession.LogonPstStore(p_strPSTPath, p_format, p_strDisplayName, p_password, p_encryption);
                 m_pstPath = p_strPSTPath;
             }
             catch (System.Exception)

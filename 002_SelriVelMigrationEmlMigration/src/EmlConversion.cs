@@ -151,20 +151,19 @@ namespace SelriVel.Migration.EmlMigration
 		/// convert msg to pst
 		/// </summary>
 		/// <param name="p_strMSGFile">path of the msg file</param>
-		public void ConvertMSGToPst( string p_strMSGFile, string p_strPSTPath )
+		public bool ConvertMSGToPst( string p_strMSGFile, string p_strPSTPath )
 		{
+			bool m_bReturnValue = false;
 			try
 			{
-				// The result of AddMailToPST is discarded here, so callers cannot tell whether an
-				// MSG file was added.
-				m_objManipulatePst.AddMailToPST( p_strMSGFile, MainpulatePST.MailExtension.MSG,p_strPSTPath );
+				m_bReturnValue = m_objManipulatePst.AddMailToPST( p_strMSGFile, MainpulatePST.MailExtension.MSG,p_strPSTPath );
 			}
 			catch (Exception p_exAddMail)
 			{
 				m_objLogFile.Error( "ConvertToPst class -> ConvertMSGToPst() : " + p_exAddMail.Message );
 				m_objLogFile.Error( "Stack Strace :: " + p_exAddMail.StackTrace );
 			}
-			
+			return m_bReturnValue;
 		}
 	}
 }

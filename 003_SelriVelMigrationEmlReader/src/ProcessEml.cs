@@ -72,8 +72,7 @@ namespace SelriVel.Migration.EmlReader
                     //IF FILE EXIST THEN LOAD IT
                     if (System.IO.File.Exists(p_strEmlPath))
                     {
-                        m_objChilkat.LoadEml(p_strEmlPath);
-                        f_blnSuccess = true;
+                        f_blnSuccess = m_objChilkat.LoadEml(p_strEmlPath) == 1;
                     }
                     else
                     {
@@ -89,8 +88,7 @@ namespace SelriVel.Migration.EmlReader
                 m_objLogFile.Info("EML PATH" + p_strEmlPath);
                 m_objLogFile.Error("Stack Strace :: " + ex.StackTrace);
             }
-            // This is true only when the file existed and Chilkat's LoadEml did not throw. The
-            // return value of that call is not checked.
+            // This is true only when the file existed and Chilkat's LoadEml reported success.
             return f_blnSuccess;
         }
         
@@ -537,7 +535,7 @@ namespace SelriVel.Migration.EmlReader
                     //GET THE ATTACHMENTS
                     f_intAttachmentCount = m_objChilkat.NumAttachments;
                     f_strAttachmentFileName = new string[f_intAttachmentCount];
-                    f_strAttachmentMessageName = new string[f_intAttachmentCount];
+                    f_strAttachmentMessageName = new string[m_objChilkat.NumAttachedMessages];
                     f_strAttachmentContentType = new string[f_intAttachmentCount];
                     // The loop bound reads NumAttachments again on each pass. The arrays were
                     // sized from the first read.
@@ -556,25 +554,24 @@ namespace SelriVel.Migration.EmlReader
 
                         try
                         {
-                            // The same index i is used for attached messages as for attachments.
-                            // Slots past the number of attached messages therefore end up null
-                            // after the logged exception, or hold whatever Chilkat returns for
-                            // that index.
-                            f_strAttachmentMessageName[i] = m_objChilkat.GetAttachedMessageFilename(i);
-                            // This joined list is collected but not stored on the mail entity,
-                            // unlike the file names and content types.
-                            f_strAttachmentMessages += m_objChilkat.GetAttachedMessageFilename(i) + ";";
+                            f_strAttachmentContentType[i] = m_objChilkat.GetAttachmentContentType(i);
+                            f_strAttachmentContentTypes += m_objChilkat.GetAttachmentContentType(i) + ";";
                         }
                         catch (Exception ex)
                         {
                             m_objLogFile.Error("ProcessEml class -> getAttachmentItems() : " + ex.Message);
                             m_objLogFile.Error("Stack Strace :: " + ex.StackTrace);
                         }
-
+                    }
+                    // Attached messages have their own count and index.
+                    for (int i = 0; i < f_strAttachmentMessageName.Length; i++)
+                    {
                         try
                         {
-                            f_strAttachmentContentType[i] = m_objChilkat.GetAttachmentContentType(i);
-                            f_strAttachmentContentTypes += m_objChilkat.GetAttachmentContentType(i) + ";";
+                            f_strAttachmentMessageName[i] = m_objChilkat.GetAttachedMessageFilename(i);
+                            // This joined list is collected but not stored on the mail entity,
+                            // unlike the file names and content types.
+                            f_strAttachmentMessages += m_objChilkat.GetAttachedMessageFilename(i) + ";";
                         }
                         catch (Exception ex)
                         {

@@ -539,7 +539,7 @@ namespace SelriVel.Migration.EmlToPstConverter
                     // root such as "C:\x.eml" the name comes out empty, so the root "C:\" is shown
                     // instead.
                     dirName = Path.GetDirectoryName(p_strEmlPath);
-                    dirName = Path.GetFileNameWithoutExtension(dirName);
+                    dirName = Path.GetFileName(dirName);
 
                     if (string.IsNullOrEmpty(dirName))
                     {

@@ -112,8 +112,7 @@ namespace SelriVel.Migration.EmlToPstConverter
             {
                 ExceptionLogger.LogError("usrcntrl_SelectFiles", "processTreeView", ex);
             }
-            // When an exception has been logged, the method still returns true.
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -131,7 +130,7 @@ namespace SelriVel.Migration.EmlToPstConverter
 
                 try
                 {
-                    NodeName = System.IO.Path.GetFileNameWithoutExtension(p_Tag);
+                    NodeName = System.IO.Path.GetFileName(p_Tag);
                 }
                 catch (Exception ex)
                 {
@@ -248,7 +247,7 @@ namespace SelriVel.Migration.EmlToPstConverter
                     m_objRootNode.Name = p_nodeName;
                     try
                     {
-                        strName = System.IO.Path.GetFileNameWithoutExtension(p_parentNode);
+                        strName = System.IO.Path.GetFileName(p_parentNode);
                         // For a drive root such as "C:\", the file name part is empty, so the
                         // whole path is shown instead.
                         if (String.IsNullOrEmpty(strName))
@@ -310,8 +309,8 @@ namespace SelriVel.Migration.EmlToPstConverter
             {
                 if (m_Isbusy)
                 {
-                    // AfterCheck fires again for every child that checkNode ticks, and for the top
-                    // node it unticks. This flag makes those nested events return at once, so only
+                    // AfterCheck fires again for every child that checkNode ticks, and for the
+                    // root it unticks. This flag makes those nested events return at once, so only
                     // the node the user clicked runs the full handler. The finally block clears it
                     // even if checkNode throws; otherwise every later tick would be ignored.
                     return;
@@ -414,12 +413,11 @@ namespace SelriVel.Migration.EmlToPstConverter
                     objnode.Checked = p_bcheck;
                     checkNode(objnode, p_bcheck);
                 }
-                // TopNode is the first visible node, which is the root only when the tree is
-                // scrolled to the top. Unticking it here is swallowed by m_Isbusy, so that node's
-                // rows keep their flag.
+                // Unticking the root here is swallowed by m_Isbusy, so the root's own rows keep
+                // their flag.
                 if (p_bcheck == false)
                 {
-                    p_Node.TreeView.TopNode.Checked = p_bcheck;//this will uncheck the root node
+                    p_Node.TreeView.Nodes[0].Checked = p_bcheck;//this will uncheck the root node
                 }
             }
             catch (Exception ex)
@@ -429,8 +427,9 @@ namespace SelriVel.Migration.EmlToPstConverter
         }
 
         /// <summary>
-        /// The counter moves by one per row, not per folder. Ticking an already ticked folder
-        /// counts its rows again. Unticking stops at zero, so the counter never goes negative.
+        /// The counter moves by one per row whose flag changes, not per folder, so ticking an
+        /// already ticked folder counts none of its rows again. Unticking stops at zero, so the
+        /// counter never goes negative.
         /// </summary>
         private void setMigrateFlag(bool p_bcheck, string p_strFolderPath, string p_strPstPath)
         {
@@ -442,6 +441,10 @@ namespace SelriVel.Migration.EmlToPstConverter
                 {
                     try
                     {
+                        if ((bool)row["Migrate"] == p_bcheck)
+                        {
+                            continue;
+                        }
                         if (p_bcheck == true)
                         {
                             row["Migrate"] = true;

@@ -348,6 +348,10 @@ namespace SelriVel.UI.MailPreview.Forms
             catch(Exception ex)
             {
                 m_objLog4Net.LogError(CLASS_NAME, "AttachmentPreview_Load", ex);
+                // A document the host could not open gets the no-preview image.
+                axFramerControl1.Visible = false;
+                webBrowser_AttachmentPreview.Visible = true;
+                webBrowser_AttachmentPreview.Navigate(Application.StartupPath + "\\NoPreviewAvailable.gif");
             }
             finally
             {
@@ -573,8 +577,10 @@ namespace SelriVel.UI.MailPreview.Forms
                 {
                     m_objLog4Net.LogError(CLASS_NAME, "GetOfficeComponentPath", ex);
                 }
-                // key2 is overwritten here, so a current-user key opened above is not closed in
-                // this method.
+                if (key2 != null)
+                {
+                    key2.Close();
+                }
                 key2 = Registry.LocalMachine;
                 if (string.IsNullOrEmpty(WordAppPath))
                 {
