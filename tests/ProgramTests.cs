@@ -134,7 +134,7 @@ public class ProgramTests
         try
         {
             Ui.Pump(() => xdotool(display, "getdisplaygeometry").Length > 0, 10);
-            string script = Path.Combine(Repo, "004_SelriVelMigrationEmlToPstConvert", "start.sh");
+            string script = Path.Combine(Repo, "SelriVel.Migration.EmlToPstConverter", "start.sh");
             first = run(script, "", display);
             Assert.NotNull(waitForWindow(display, first, Title + " - Demo Version"));
             second = run(script, "", display);

@@ -6,7 +6,7 @@
 # is off: with it, libX11 crashed when the attachment preview's wait dialog opened on its own thread.
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
-out="$top/004_SelriVelMigrationEmlToPstConvert/bin/Debug/net48"
+out="$top/SelriVel.Migration.EmlToPstConverter/bin/Debug/net48"
 app=SelriVel.Migration.EmlToPstConverter
 [ -f "$out/$app.exe" ] || dotnet build "$top/EmlToPst.slnx"
 cp -u "$(readlink -f "$(command -v mono)")" "$out/$app"
