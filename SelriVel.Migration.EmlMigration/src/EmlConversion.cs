@@ -68,27 +68,27 @@ namespace SelriVel.Migration.EmlMigration
 		public bool IntializePST( string p_strPST, bool p_isUnicode, string p_displayName, object p_password, object p_encryption, 
 			string p_rootName)
 		{
-			bool m_bReturnValue = false;
-			int m_iSize = 1;
+			bool f_blnRetVal = false;
+			int f_iFormat = 1;
 			// Exceptions are logged and swallowed, so callers see only a false return, never the
 			// cause.
 			try
 			{
-				// The size code passed to LogOnPst is 3 for an ANSI store and 2 for a Unicode one;
+				// The format code passed to LogOnPst is 3 for an ANSI store and 2 for a Unicode one;
 				// the initial 1 is never used, because both branches overwrite it.
 				if ( !p_isUnicode )
 				{
-					m_iSize = 3;
+					f_iFormat = 3;
 				}
 				else
 				{
-					m_iSize = 2;
+					f_iFormat = 2;
 				}
 				// The constructors always assign the wrapper, so this guard can only matter if it
 				// is cleared elsewhere.
 				if ( m_objManipulatePst != null )
 				{
-					m_bReturnValue = m_objManipulatePst.LogOnPst( p_strPST, m_iSize, p_displayName, p_password, p_encryption );
+					f_blnRetVal = m_objManipulatePst.LogOnPst( p_strPST, f_iFormat, p_displayName, p_password, p_encryption );
 					// PSTPath is copied from the wrapper only after logon, so it reads null until
 					// IntializePST or InitializeDefaultPST has run.
 					m_strPstPath = m_objManipulatePst.PSTPath;
@@ -101,7 +101,7 @@ namespace SelriVel.Migration.EmlMigration
 				m_objLogFile.Error( " StackTrace" + excep.StackTrace );
 			}
 
-			return m_bReturnValue;
+			return f_blnRetVal;
 		}
 		/// <summary>
 		/// initialize default pst
@@ -109,13 +109,13 @@ namespace SelriVel.Migration.EmlMigration
 		/// <param name="p_password">password </param>
 		public bool InitializeDefaultPST( object p_password)
 		{
-			bool m_bReturnValue = false;
+			bool f_blnRetVal = false;
 			if ( m_objManipulatePst != null )
 			{
-				m_bReturnValue = m_objManipulatePst.LogOnDefaultPST( p_password );
+				f_blnRetVal = m_objManipulatePst.LogOnDefaultPST( p_password );
 				m_strPstPath = m_objManipulatePst.PSTPath;
 			}
-			return m_bReturnValue;
+			return f_blnRetVal;
 		}
 
 		/// <summary>
@@ -134,17 +134,17 @@ namespace SelriVel.Migration.EmlMigration
 		/// <param name="p_strEmlFile">eml file which to be added to pst </param>
 		public bool ConvertEMLToPst( string p_strEmlFile, string p_strPSTPath )
 		{
-			bool m_bReturnValue = false;
+			bool f_blnRetVal = false;
 			try
 			{
-				m_bReturnValue = m_objManipulatePst.AddMailToPST( p_strEmlFile,MainpulatePST.MailExtension.EML,p_strPSTPath );
+				f_blnRetVal = m_objManipulatePst.AddMailToPST( p_strEmlFile,MainpulatePST.MailExtension.EML,p_strPSTPath );
 			}
 			catch ( Exception p_exAddMail )
 			{
 				m_objLogFile.Error( "ConvertToPst class -> ConvertEMLToPst() : " + p_exAddMail.Message );
 				m_objLogFile.Error( "Stack Strace :: " + p_exAddMail.StackTrace );
 			}
-			return m_bReturnValue;
+			return f_blnRetVal;
 		}
 
 		/// <summary>
@@ -153,17 +153,17 @@ namespace SelriVel.Migration.EmlMigration
 		/// <param name="p_strMSGFile">path of the msg file</param>
 		public bool ConvertMSGToPst( string p_strMSGFile, string p_strPSTPath )
 		{
-			bool m_bReturnValue = false;
+			bool f_blnRetVal = false;
 			try
 			{
-				m_bReturnValue = m_objManipulatePst.AddMailToPST( p_strMSGFile, MainpulatePST.MailExtension.MSG,p_strPSTPath );
+				f_blnRetVal = m_objManipulatePst.AddMailToPST( p_strMSGFile, MainpulatePST.MailExtension.MSG,p_strPSTPath );
 			}
 			catch (Exception p_exAddMail)
 			{
 				m_objLogFile.Error( "ConvertToPst class -> ConvertMSGToPst() : " + p_exAddMail.Message );
 				m_objLogFile.Error( "Stack Strace :: " + p_exAddMail.StackTrace );
 			}
-			return m_bReturnValue;
+			return f_blnRetVal;
 		}
 	}
 }
