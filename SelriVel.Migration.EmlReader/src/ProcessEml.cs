@@ -124,8 +124,7 @@ namespace SelriVel.Migration.EmlReader
         /// </summary>
         public void ReadEMLProperty()
         {
-            MailEntity objMailEntity = null;
-            objMailEntity = new MailEntity();
+            MailEntity objMailEntity = new MailEntity();
 
             try
             {
@@ -677,10 +676,10 @@ namespace SelriVel.Migration.EmlReader
         {
             bool f_blnLoaded = false;
             int f_intRelatedItems = 0;
-            string fTextBody = null;
+            string f_strTextBody = null;
             string f_strHtmlBody = null;
-            string fRelatedFile = null;
-            string fRelatedLoc = null;
+            string f_strRelatedFile = null;
+            string f_strRelatedContentId = null;
             string f_strFullPath = null;
             try
             {
@@ -697,15 +696,15 @@ namespace SelriVel.Migration.EmlReader
                     f_strHtmlBody = m_objChilkat.GetHtmlBody();
 
                     //Get the Text From Chilkat object
-                    fTextBody = m_objChilkat.Body;
+                    f_strTextBody = m_objChilkat.Body;
 
                     //Loop Throug the Items copy the attachment to part Temp folder
                     for (int f_intCount = 0; f_intCount < f_intRelatedItems; f_intCount++)
                     {
                         //Get the Items Defined in the EML file
-                        fRelatedFile = m_objChilkat.GetRelatedFilename(f_intCount);
+                        f_strRelatedFile = m_objChilkat.GetRelatedFilename(f_intCount);
                         f_strFullPath = string.Concat(p_strTempPATH, "\\",
-                                        fRelatedFile);
+                                        f_strRelatedFile);
 
                         // The related file name comes from the message itself. It is joined to the
                         // temp folder and only used if it still resolves inside that folder. Names
@@ -719,27 +718,27 @@ namespace SelriVel.Migration.EmlReader
                                 p_strTempPATH);
 
                             //Update Display Html From
-                            fRelatedLoc = m_objChilkat.GetRelatedContentID(f_intCount);
+                            f_strRelatedContentId = m_objChilkat.GetRelatedContentID(f_intCount);
 
                             //is it Img Source
-                            if (fRelatedLoc != null)
+                            if (f_strRelatedContentId != null)
                             {
                                 // Every occurrence of "cid:<content id>" in the HTML is replaced
                                 // with the local file path. For example, src="cid:img1" becomes
                                 // src="C:\Temp\pic.png". Items without a content id are saved but
                                 // not linked.
                                 f_strHtmlBody = f_strHtmlBody.Replace("cid:" +
-                                    fRelatedLoc, f_strFullPath);
+                                    f_strRelatedContentId, f_strFullPath);
                             }
                         }
                         else
                         {
-                            m_objLogFile.Error("ProcessEml class -> getEmlFields() : related item name outside temp folder : " + fRelatedFile);
+                            m_objLogFile.Error("ProcessEml class -> getEmlFields() : related item name outside temp folder : " + f_strRelatedFile);
                         }
 
                         //Reset The Parameter
-                        fRelatedLoc = null;
-                        fRelatedFile = null;
+                        f_strRelatedContentId = null;
+                        f_strRelatedFile = null;
                     }
 
                     // An empty or null HTML body falls back to the plain text body. If the load
@@ -756,7 +755,7 @@ namespace SelriVel.Migration.EmlReader
             }
             // This is reached when there is no HTML body, when the load fails, or after an
             // exception. It returns whatever text body was read, possibly null.
-            return fTextBody;
+            return f_strTextBody;
         }
 
         /// <summary>
@@ -799,7 +798,7 @@ namespace SelriVel.Migration.EmlReader
             string[] f_strarryRelatedContentLocation = null;
             string[] f_strarryRelatedContentTypes = null;
             string[] f_strarryRelatedFilenames = null;
-            string f_strRelatedFilenames = null;
+            string f_strRelatedContentIds = null;
             int f_intRelatedItemCount = 0;
             if (f_objMailEntity != null && m_objChilkat != null)
             {
@@ -816,9 +815,8 @@ namespace SelriVel.Migration.EmlReader
                     try
                     {
                         f_strarryRelatedContentIDs[i] = m_objChilkat.GetRelatedContentID(i);
-                        // This joined string holds content ids, not file names, and is stored as
-                        // m_strRelatedContentIds, with each id followed by ";".
-                        f_strRelatedFilenames += m_objChilkat.GetRelatedContentID(i) + ";";
+                        // Each content id is followed by ";".
+                        f_strRelatedContentIds += m_objChilkat.GetRelatedContentID(i) + ";";
                     }
                     catch (Exception ex)
                     {
@@ -860,7 +858,7 @@ namespace SelriVel.Migration.EmlReader
                 f_objMailEntity.m_strarryRelatedContentLocation = f_strarryRelatedContentLocation;
                 f_objMailEntity.m_strarryRelatedContentTypes = f_strarryRelatedContentTypes;
                 f_objMailEntity.m_strarryRelatedFilenames = f_strarryRelatedFilenames;
-                f_objMailEntity.m_strRelatedContentIds = f_strRelatedFilenames;
+                f_objMailEntity.m_strRelatedContentIds = f_strRelatedContentIds;
             }
         }
     }
