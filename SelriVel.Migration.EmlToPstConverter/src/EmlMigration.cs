@@ -67,18 +67,18 @@ namespace SelriVel.Migration.EmlToPstConverter
         ///  /// <param name="p_tempPath">temp path to store data in mail format</param>  
         internal string getEMLFields(string p_emlPath, string p_tempPath)
         {
-            string m_strTemppath = null;
+            string strBody = null;
 
             try
             {
-                m_strTemppath = m_objProcessEml.getEmlFields(p_emlPath, p_tempPath);
+                strBody = m_objProcessEml.getEmlFields(p_emlPath, p_tempPath);
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("EmlMigration class -> getEMLFields() : " + ex.Message);
                 m_objLogFile.Error("Stack Strace :: " + ex.StackTrace);
             }
-            return m_strTemppath;
+            return strBody;
         }
        
 
@@ -87,17 +87,17 @@ namespace SelriVel.Migration.EmlToPstConverter
         /// </summary>
         internal string[] getAttachments()
         {
-            string[] m_attach = null;
+            string[] attachments = null;
             try
             {
-                m_attach = m_objProcessEml.getEmlAttachments();
+                attachments = m_objProcessEml.getEmlAttachments();
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("EmlMigration class -> getAttachments() : " + ex.Message);
                 m_objLogFile.Error("Stack Strace :: " + ex.StackTrace);
             }
-            return m_attach;
+            return attachments;
         }
 
         /// <summary>

@@ -80,9 +80,9 @@ namespace SelriVel.Migration.EmlToPstConverter
                                     // Takes the first process in the list with a window, which may
                                     // be the current one; the scan stops at the first non-zero
                                     // handle.
-                                    foreach (Process j in processes)
+                                    foreach (Process process in processes)
                                     {
-                                        hWnd = j.MainWindowHandle;
+                                        hWnd = process.MainWindowHandle;
 
                                         if (hWnd != IntPtr.Zero)
                                         {
