@@ -90,8 +90,7 @@ namespace SelriVel.Migration.EmlToPstConverter
                     {
                         try
                         {
-                            string strPath = null;
-                            strPath = m_NodeDictionary[strKey];
+                            string strPath = m_NodeDictionary[strKey];
                             addNodeItem(strKey, strPath);
                         }
                         catch (Exception ex)
@@ -221,8 +220,8 @@ namespace SelriVel.Migration.EmlToPstConverter
             try
             {
                 strNewTag = p_strName;
-                int index = (strNewTag).LastIndexOf(System.IO.Path.DirectorySeparatorChar);
-                strNewTag = (strNewTag).Substring(0, index);
+                int index = strNewTag.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+                strNewTag = strNewTag.Substring(0, index);
             }
             catch (Exception ex)
             {
@@ -240,7 +239,6 @@ namespace SelriVel.Migration.EmlToPstConverter
                 // top folder. Every later entry needs an ancestor already in the tree.
                 if (treeView_emlpath.Nodes.Count == 0)
                 {
-                    TreeNode objNode = new TreeNode();
                     string strName = null;
 
                     m_objRootNode.Tag = p_parentNode;
@@ -304,7 +302,6 @@ namespace SelriVel.Migration.EmlToPstConverter
         //</summary>
         private void treeView_emlpath_AfterCheck_1(object sender, TreeViewEventArgs e)
         {
-            DataTable dt = new DataTable();   
             try
             {
                 if (m_Isbusy)
@@ -329,13 +326,13 @@ namespace SelriVel.Migration.EmlToPstConverter
                 // the scan stored. The hash is widened from int to long and only means anything
                 // within the same process run, so FolderHash values must never be saved and
                 // reloaded.
-                long lstrHashCode = e.Node.Name.GetHashCode();              
+                long lngHashCode = e.Node.Name.GetHashCode();              
                 // Setting RowFilter on DefaultView also changes the view any other reader of
                 // m_emlTable.DefaultView sees.
                 DataView dvEml = m_objemlMigration.m_emlTable.DefaultView; 
-                dvEml.RowFilter = "FolderHash = '" +lstrHashCode+ "'";
+                dvEml.RowFilter = "FolderHash = '" +lngHashCode+ "'";
                 loadPagingControl(dvEml.ToTable());
-                DataRow[] foundRow = m_objemlMigration.m_emlTable.Select("FolderHash = '" + lstrHashCode.ToString() + "'");
+                DataRow[] foundRow = m_objemlMigration.m_emlTable.Select("FolderHash = '" + lngHashCode.ToString() + "'");
                 if (foundRow.Length != 0)
                 {
                     displayEML(0);
@@ -357,7 +354,7 @@ namespace SelriVel.Migration.EmlToPstConverter
             string strName = null;
             long hashCode;
             bool isFirst = true;
-            DataTable tempTable = new DataTable();
+            DataTable tempTable = null;
             try
             {
                
@@ -482,8 +479,7 @@ namespace SelriVel.Migration.EmlToPstConverter
             {
             f_MigrateCount = 0;
             treeView_emlpath.Nodes.Clear();
-            TreeNode objNode = new TreeNode();
-            objNode = (TreeNode)m_objTreeBackup.Nodes[0].Clone();
+            TreeNode objNode = (TreeNode)m_objTreeBackup.Nodes[0].Clone();
             treeView_emlpath.Nodes.Add(objNode);
             treeView_emlpath.Show();
             m_objemlMigration.m_emlTable = m_objemlMigration.m_backupTable.Copy();
@@ -501,7 +497,6 @@ namespace SelriVel.Migration.EmlToPstConverter
             try
             {
                 string emlPath;
-                Point point;
                 DataGridViewCheckBoxCell _checkBoxCell = null;
                 // Column 0 is the Migrate check box column. Any other column previews the clicked
                 // row.
@@ -512,8 +507,7 @@ namespace SelriVel.Migration.EmlToPstConverter
                     // O''Brien. foundRow[0] needs the grid path to exist in m_emlTable; if it does
                     // not, the exception is logged.
                     DataRow[] foundRow = m_objemlMigration.m_emlTable.Select("EmlPath = '" + (emlPath ?? string.Empty).Replace("'", "''") + "'");
-                    point = new Point(e.ColumnIndex, e.RowIndex);
-                    _checkBoxCell = (DataGridViewCheckBoxCell)m_objPagingCntrl.DataGrid[point.X, point.Y];
+                    _checkBoxCell = (DataGridViewCheckBoxCell)m_objPagingCntrl.DataGrid[e.ColumnIndex, e.RowIndex];
                     if (_checkBoxCell.Value == null || (bool)_checkBoxCell.Value == false)
                     {
                         _checkBoxCell.Value = true;
@@ -632,8 +626,7 @@ namespace SelriVel.Migration.EmlToPstConverter
                     {
                         try
                         {
-                            string strPath = null;
-                            strPath = m_NodeDictionary[strKey];
+                            string strPath = m_NodeDictionary[strKey];
                             // Folders with no .eml files directly inside are not added but still
                             // count toward progress.
                             if (System.IO.Directory.GetFiles(strPath, "*.eml").Length > 0)
