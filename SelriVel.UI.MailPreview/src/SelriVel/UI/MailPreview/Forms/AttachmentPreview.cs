@@ -128,9 +128,9 @@ namespace SelriVel.UI.MailPreview.Forms
                     // known office extensions.
                     if (isMSOFile)
                     {
-                        bool isMSoffice2010filetype = false;
-                        bool isMSExcel2010filetype = false;
-                        bool isMSPPT2010filetype = false;
+                        bool isWord2007OrAbove = false;
+                        bool isExcel2007OrAbove = false;
+                        bool isPPT2007OrAbove = false;
 
                         // The lookup gets the "2003 or below" value of each component, which only
                         // names the program to search for; the installed version comes back in the
@@ -154,12 +154,12 @@ namespace SelriVel.UI.MailPreview.Forms
                                     // This flag is true only when the installed Word reports
                                     // version 12 or higher.
                                     if (OFFICEINSTALLED.word == OfficeComponent.WORD2007ORABOVE)
-                                        isMSoffice2010filetype = true;
+                                        isWord2007OrAbove = true;
                                     //--------For MS office 2007 or above, we will try to open the document--------
                                     if (MSOfficeFileDtl.OfficeVersion == OfficeComponent.WORD2007ORABOVE)
                                     {
                                         //--------If MS office We can  open this file-------------
-                                        if (isMSoffice2010filetype)
+                                        if (isWord2007OrAbove)
                                         {
                                             // Disabling the panel afterwards also disables the
                                             // host inside it, which blocks input while the
@@ -186,7 +186,7 @@ namespace SelriVel.UI.MailPreview.Forms
                                     {
                                         // Both branches do the same thing: a 2003-format file is
                                         // opened in the host whatever Word version is installed.
-                                        if (isMSoffice2010filetype)
+                                        if (isWord2007OrAbove)
                                         {
                                             axFramerControl1.Open(m_AttachmentPath);
 
@@ -217,12 +217,12 @@ namespace SelriVel.UI.MailPreview.Forms
                                 if (OFFICEINSTALLED.excel != OfficeComponent.NONE)
                                 {
                                     if (OFFICEINSTALLED.excel == OfficeComponent.EXCEL2007ORABOVE)
-                                        isMSExcel2010filetype = true;
+                                        isExcel2007OrAbove = true;
                                     //--------For MS office 2007 or above, we will try to open the document--------
                                     if (MSOfficeFileDtl.OfficeVersion == OfficeComponent.EXCEL2007ORABOVE)
                                     {
                                         //--------If MS office We can  open this file-------------
-                                        if (isMSExcel2010filetype)
+                                        if (isExcel2007OrAbove)
                                         {
                                             axFramerControl1.Open(m_AttachmentPath);
 
@@ -245,7 +245,7 @@ namespace SelriVel.UI.MailPreview.Forms
                                     {
                                         // Both branches do the same thing: a 2003-format workbook
                                         // is always opened in the host.
-                                        if (isMSExcel2010filetype)
+                                        if (isExcel2007OrAbove)
                                         {
                                             axFramerControl1.Open(m_AttachmentPath);
 
@@ -274,12 +274,12 @@ namespace SelriVel.UI.MailPreview.Forms
                                 if (OFFICEINSTALLED.ppt != OfficeComponent.NONE)
                                 {
                                     if (OFFICEINSTALLED.ppt == OfficeComponent.PPT2007ORABOVE)
-                                        isMSPPT2010filetype = true;
+                                        isPPT2007OrAbove = true;
                                     //--------For MS office 2007 or above, we will try to open the document--------
                                     if (MSOfficeFileDtl.OfficeVersion == OfficeComponent.PPT2007ORABOVE)
                                     {
                                         //--------If MS office We can  open this file-------------
-                                        if (isMSPPT2010filetype)
+                                        if (isPPT2007OrAbove)
                                         {
                                             axFramerControl1.Open(m_AttachmentPath);
 
@@ -302,7 +302,7 @@ namespace SelriVel.UI.MailPreview.Forms
                                     {
                                         // Both branches do the same thing: a 2003-format
                                         // presentation is always opened in the host.
-                                        if (isMSPPT2010filetype)
+                                        if (isPPT2007OrAbove)
                                         {
                                             axFramerControl1.Open(m_AttachmentPath);
 
@@ -392,7 +392,7 @@ namespace SelriVel.UI.MailPreview.Forms
             // The table is rebuilt on every call, so adding a key twice would throw and be caught
             // by the first try block.
             Dictionary<string, MSOfficeFileDetails> FExtStr = new Dictionary<string, MSOfficeFileDetails>();
-            MSOfficeFileDetails lstFExtStr = null;
+            MSOfficeFileDetails FileDetails = null;
             try
             {
                 FExtStr.Add("docx", new MSOfficeFileDetails("docx",MSOfficeFileType.Word,OfficeComponent.WORD2007ORABOVE));
@@ -445,14 +445,14 @@ namespace SelriVel.UI.MailPreview.Forms
                 if (FExtStr.ContainsKey(Ext.ToLower()))
                 {
 
-                    lstFExtStr = FExtStr[Ext.ToLower()];
+                    FileDetails = FExtStr[Ext.ToLower()];
                 }
             }
             catch (Exception ex)
             {
                 m_objLog4Net.LogError(CLASS_NAME, "isMSOfficeFileOfVersion2007", ex);
             }
-            return lstFExtStr;
+            return FileDetails;
         }
 
 
@@ -469,7 +469,7 @@ namespace SelriVel.UI.MailPreview.Forms
             bool BIsFileOfTypeMSOffice = false;
             // This list must match the keys in GetMSOfficeFileVersionAndType, or a file could pass
             // this check and then get no details.
-            string[] MSOfficeFilExt = {"docx",
+            string[] MSOfficeFileExt = {"docx",
 "docm",
 "dotx",
 "dotm",
@@ -504,13 +504,13 @@ namespace SelriVel.UI.MailPreview.Forms
                 }
 
                 Ext = Ext.TrimStart('.');
-                for (int i = 0; i < MSOfficeFilExt.Length; i++)
+                for (int i = 0; i < MSOfficeFileExt.Length; i++)
                 {
                     try
                     {
-                        if (MSOfficeFilExt[i] != "")
+                        if (MSOfficeFileExt[i] != "")
                         {
-                            if (MSOfficeFilExt[i].ToLower() == Ext.ToLower())
+                            if (MSOfficeFileExt[i].ToLower() == Ext.ToLower())
                             {
                                 BIsFileOfTypeMSOffice = true;
                                 break;
@@ -542,7 +542,7 @@ namespace SelriVel.UI.MailPreview.Forms
         /// </summary>
         private OfficeComponent GetOfficeComponentPath(OfficeComponent p_officeComponent)
         {
-            string WordAppPath = string.Empty;
+            string AppPath = string.Empty;
             string FileAppName = string.Empty;
 
             try
@@ -570,7 +570,7 @@ namespace SelriVel.UI.MailPreview.Forms
                     {
                         // A key with no Path value makes ToString throw; the exception is logged
                         // and the local machine is tried next.
-                        WordAppPath = key2.GetValue("Path").ToString();
+                        AppPath = key2.GetValue("Path").ToString();
                     }
                 }
                 catch (Exception ex)
@@ -582,14 +582,14 @@ namespace SelriVel.UI.MailPreview.Forms
                     key2.Close();
                 }
                 key2 = Registry.LocalMachine;
-                if (string.IsNullOrEmpty(WordAppPath))
+                if (string.IsNullOrEmpty(AppPath))
                 {
                     try
                     {
                         key2 = key2.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Paths\" + FileAppName, false);
                         if (key2 != null)
                         {
-                            WordAppPath = key2.GetValue("Path").ToString();
+                            AppPath = key2.GetValue("Path").ToString();
                         }
                     }
                     catch (Exception ex)
@@ -607,7 +607,7 @@ namespace SelriVel.UI.MailPreview.Forms
                 m_objLog4Net.LogError(CLASS_NAME, "GetOfficeComponentPath", ex);
                 return OfficeComponent.NONE;
             }
-            if (!string.IsNullOrEmpty(WordAppPath))
+            if (!string.IsNullOrEmpty(AppPath))
             {
                 string Offver = string.Empty;
                 int OffInt = 0;
@@ -615,10 +615,10 @@ namespace SelriVel.UI.MailPreview.Forms
                 // For example, "...\Microsoft Office\Office14\" is trimmed to "...\Office14",
                 // which gives the folder name "Office14", its last two characters "14", and a
                 // version of 14.
-                WordAppPath = WordAppPath.TrimEnd(new char[] { '\\' });
-                if (WordAppPath.LastIndexOf('\\') != -1)
+                AppPath = AppPath.TrimEnd(new char[] { '\\' });
+                if (AppPath.LastIndexOf('\\') != -1)
                 {
-                    Offver = WordAppPath.Substring(WordAppPath.LastIndexOf('\\'));
+                    Offver = AppPath.Substring(AppPath.LastIndexOf('\\'));
 
                     Offver = Offver.Trim(new char[] { '\\' });
 
