@@ -641,7 +641,6 @@ namespace SelriVel.Migration.ConvertToPst
                 {
                     m_strRootFolder = "PrinoVex PST";
                 }
-                RDOFolder root = m_objPstStore.IPMRootFolder;
                 // This loop reads each child by 1-based index and discards it; the name search
                 // that matters is the foreach below.
                 int FolderCount = m_objPstStore.IPMRootFolder.Folders.Count;
